@@ -265,7 +265,7 @@ public class BallController : MonoBehaviour
         // The last score is always stored. The high score is stored only when strictly greater.
         int highScore = PlayerPrefs.GetInt("HighScore", 0);
 
-        GameAnalytics.NewProgressionEvent(GAProgressionStatus.Start, "game", score);
+        GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, "game", score);
         PlayerPrefs.SetInt("Score", score); // spremanje zadnjeg scorea u određeni playerPrefs
 
         if(score > highScore)
