@@ -56,15 +56,21 @@ internal static class Scenes
     private static T Add<T>(GameObject o, params object[] fields) where T : Component, new()
     {
         T component = o.AddComponent<T>();
-        for (int i = 0; i < fields.Length; i += 2)
-        {
-            Set(component, (string)fields[i], fields[i + 1]);
-        }
+        Set(component, fields);
         return component;
     }
 
-    private static void Set(object target, string field, object value) =>
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+    /// <summary>
+    /// Sets serialized fields, private or not, given as name, value, name, value…
+    /// </summary>
+    private static void Set(object target, params object[] fields)
+    {
+        for (int i = 0; i < fields.Length; i += 2)
+        {
+            target.GetType().GetField((string)fields[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .SetValue(target, fields[i + 1]);
+        }
+    }
 
     private static Text Label(GameObject o, string text)
     {
@@ -294,16 +300,9 @@ internal static class Scenes
         GameObject gameSound = Obj("GameSound");
         Add<AudioSource>(gameSound).clip = Clip("hit");
 
-        object[] fields =
-        {
-            "sceneReload", sceneReload, "levels", levelsObject, "particles", stars, "sBoard", score,
+        Set(controller, "sceneReload", sceneReload, "levels", levelsObject, "particles", stars, "sBoard", score,
             "gameSoundAudioSource", gameSound, "praticlesBallExplosion", explosion, "gameSound", Clip("levelUp"),
-            "plusOne", bonus[0], "plusTwo", bonus[1], "plusThree", bonus[2]
-        };
-        for (int i = 0; i < fields.Length; i += 2)
-        {
-            Set(controller, (string)fields[i], fields[i + 1]);
-        }
+            "plusOne", bonus[0], "plusTwo", bonus[1], "plusThree", bonus[2]);
     }
 
     /// <summary>

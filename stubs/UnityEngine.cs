@@ -422,23 +422,19 @@ namespace UnityEngine
         private static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        internal static List<GameObject> All()
-        {
-            List<GameObject> all = new List<GameObject>();
-            foreach (Transform root in roots.ToList())
-            {
-                Add(all, root);
-            }
-            return all;
-        }
+        internal static List<GameObject> All() => roots.ToList().SelectMany(Subtree).ToList();
 
-        private static void Add(List<GameObject> all, Transform transform)
+        /// <summary>
+        /// The object and all below it, depth first.
+        /// </summary>
+        private static List<GameObject> Subtree(Transform transform)
         {
-            all.Add(transform.gameObject);
+            List<GameObject> all = new List<GameObject> { transform.gameObject };
             foreach (Transform child in transform)
             {
-                Add(all, child);
+                all.AddRange(Subtree(child));
             }
+            return all;
         }
 
         private static List<MonoBehaviour> Behaviours() =>
@@ -473,9 +469,7 @@ namespace UnityEngine
             {
                 return;
             }
-            List<GameObject> all = new List<GameObject>();
-            Add(all, root.transform);
-            foreach (GameObject o in all)
+            foreach (GameObject o in Subtree(root.transform))
             {
                 foreach (MonoBehaviour behaviour in o.components.OfType<MonoBehaviour>().ToList())
                 {
@@ -594,9 +588,7 @@ namespace UnityEngine
             }
             Transform parent = o.transform.parent;
             (parent == null ? roots : parent.children).Remove(o.transform);
-            List<GameObject> all = new List<GameObject>();
-            Add(all, o.transform);
-            all.ForEach(gone => gone.destroyed = true);
+            Subtree(o.transform).ForEach(gone => gone.destroyed = true);
         }
 
         /// <summary>
