@@ -19,8 +19,8 @@ public class TextAnimation : MonoBehaviour
     {
         if (Input.anyKey)
         {
-            int CurrentSceneİndex = SceneManager.GetActiveScene().buildIndex;
-            SceneManager.LoadScene(CurrentSceneİndex + 1);
+            int currentSceneIndex = SceneManager.GetActiveScene().buildIndex;
+            SceneManager.LoadScene(currentSceneIndex + 1);
         }
     }
 
