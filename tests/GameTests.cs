@@ -10,7 +10,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs, played through the example's scenes with a prefs file of the tests' own.
+/// The game, played through the example's scenes, with a prefs file of the tests' own.
 /// </summary>
 public class GameTests : IDisposable
 {
